@@ -1,4 +1,8 @@
+using MailKit.Net.Smtp;
+using MailKit.Security;
 using Microsoft.Extensions.Configuration;
+using MimeKit;
+using WellaNo.Models;
 
 namespace WellaNo.Data
 {
@@ -13,6 +17,42 @@ namespace WellaNo.Data
         public MailService(IConfiguration configuration)
         {
             _mailSettings = configuration;
+        }
+
+        public bool SendMail(MailData mailData)
+        {
+            try
+            {
+                var settings = new MailSettings
+                {
+                    Server = _mailSettings["MailSettings:Server"],
+                    Port = int.Parse(_mailSettings["MailSettings:Port"]),
+                    SenderName = _mailSettings["MailSettings:SenderName"],
+                    SenderEmail = _mailSettings["MailSettings:SenderEmail"],
+                    UserName = _mailSettings["MailSettings:UserName"],
+                    Password = _mailSettings["MailSettings:Password"]
+                };
+
+                var message = new MimeMessage();
+                message.From.Add(new MailboxAddress(settings.SenderName, settings.SenderEmail));
+                message.To.Add(new MailboxAddress(mailData.EmailToName, mailData.EmailToId));
+                message.Subject = mailData.EmailSubject;
+                message.Body = new TextPart("html") { Text = mailData.EmailBody };
+
+                using var client = new SmtpClient();
+                client.Connect(settings.Server, settings.Port, SecureSocketOptions.Auto);
+                if (!string.IsNullOrEmpty(settings.UserName))
+                {
+                    client.Authenticate(settings.UserName, settings.Password);
+                }
+                client.Send(message);
+                client.Disconnect(true);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
         }
     }
 }
