@@ -7,7 +7,7 @@
 DROP TABLE IF EXISTS tickets, payments, invoices, allocations, text_files, audio_files, mkt_employees, persons, roles;
 
 CREATE TABLE roles (
-  RoleID INT PRIMARY KEY,
+  RoleID INT AUTO_INCREMENT PRIMARY KEY,
   RoleName VARCHAR(50) NOT NULL
 );
 
@@ -243,6 +243,302 @@ CREATE OR REPLACE PROCEDURE App_ForgotPwd(IN dctrID VARCHAR(50), IN email VARCHA
 BEGIN
   SELECT p.UserID, p.Pwd, p.Email, p.FstName, p.MiddleName, p.LstName
   FROM persons p WHERE p.UserID = dctrID AND p.Email = email;
+END //
+
+-- ---------------------------------------------------------------- files, allocation, dashboards
+
+CREATE OR REPLACE PROCEDURE App_AdminDashboard(IN currentDate DATE, IN month INT, IN year INT)
+BEGIN
+  SELECT CAST(COUNT(*) AS CHAR) AS Dictations,
+         CAST(COUNT(t.TextID) AS CHAR) AS TranscriptionDone,
+         CAST(COUNT(*) - COUNT(t.TextID) AS CHAR) AS TranscriptionPending,
+         (SELECT CAST(COUNT(*) AS CHAR) FROM audio_files x WHERE DATE(x.AudioFileDate) = currentDate) AS FileCount,
+         hms(SUM(TIME_TO_SEC(f.AudioDuration))) AS TotalDuration
+  FROM audio_files f LEFT JOIN text_files t ON t.AudioID = f.AudioID
+  WHERE MONTH(f.AudioFileDate) = month AND YEAR(f.AudioFileDate) = year;
+END //
+
+CREATE OR REPLACE PROCEDURE App_AccountStats(IN dctrID INT, IN month INT, IN year INT)
+BEGIN
+  SELECT a.Dictations, a.Transcribed, a.Dictations - a.Transcribed AS Pending, x.FileCount, x.LineCount,
+         COALESCE(i.PreviousInvcAmount, 0) AS PreviousInvcAmount, COALESCE(i.PreviousPayments, 0) AS PreviousPayments,
+         COALESCE(i.PendingBalance, 0) AS PendingBalance, COALESCE(i.LatePaymentCharges, 0) AS LatePaymentCharges,
+         COALESCE(i.CurrentMonthCharges, 0) AS CurrentmonthCharges,
+         COALESCE(i.CurrentMnthCharges - i.AmountPaid, 0) AS TotalPendingBalance
+  FROM (SELECT COUNT(*) AS Dictations, COUNT(t.TextID) AS Transcribed
+        FROM audio_files f LEFT JOIN text_files t ON t.AudioID = f.AudioID
+        WHERE f.DctrID = dctrID AND MONTH(f.AudioFileDate) = month AND YEAR(f.AudioFileDate) = year) a
+  CROSS JOIN (SELECT COUNT(*) AS FileCount, COALESCE(SUM(t.LineCount), 0) AS LineCount
+        FROM text_files t JOIN audio_files f ON f.AudioID = t.AudioID
+        WHERE f.DctrID = dctrID AND MONTH(t.TextRcvdDate) = month AND YEAR(t.TextRcvdDate) = year) x
+  LEFT JOIN v_invoices i ON i.DctrID = dctrID AND i.InvoiceMonth = CONCAT(year, '-', LPAD(month, 2, '0'));
+END //
+
+-- the person's stages of the dictations given out in that month and on that day, as times
+CREATE OR REPLACE PROCEDURE App_EmpDashboard(IN prsnID INT, IN month INT, IN year INT, IN currentDate DATE)
+BEGIN
+  SELECT hms(SUM(IF(d.Today, d.Secs, 0))) AS TodaysTotalDuration,
+         hms(SUM(IF(d.Today AND d.Stage IN ('T1', 'T2'), d.Secs, 0))) AS TodaysTranscriptionDuration,
+         hms(SUM(IF(d.Today AND d.Stage = 'E', d.Secs, 0))) AS TodaysEditingDuration,
+         hms(SUM(IF(d.Today AND d.Stage = 'F', d.Secs, 0))) AS TodaysFormattingDuration,
+         hms(SUM(IF(d.ThisMonth, d.Secs, 0))) AS ThisMonthTotalDuration,
+         hms(SUM(IF(d.ThisMonth AND d.Stage IN ('T1', 'T2'), d.Secs, 0))) AS ThisMonthTranscriptionDuration,
+         hms(SUM(IF(d.ThisMonth AND d.Stage = 'E', d.Secs, 0))) AS ThisMonthEditingDuration,
+         hms(SUM(IF(d.ThisMonth AND d.Stage = 'F', d.Secs, 0))) AS ThisMonthFormattingDuration,
+         COUNT(DISTINCT IF(d.ThisMonth, d.TextID, NULL)) AS TextFiles,
+         COALESCE(SUM(d.ThisMonth AND d.Stage IN ('T1', 'T2') AND d.TextID IS NULL), 0) AS PendingTranscriptions,
+         COALESCE(SUM(d.ThisMonth AND d.Stage IN ('T1', 'T2') AND d.TextID IS NOT NULL), 0) AS TranscriptionDone
+  FROM (SELECT a.Stage, TIME_TO_SEC(f.AudioDuration) AS Secs, t.TextID,
+               DATE(a.AllocatedOn) = currentDate AS Today,
+               MONTH(a.AllocatedOn) = month AND YEAR(a.AllocatedOn) = year AS ThisMonth
+        FROM allocations a JOIN audio_files f ON f.AudioID = a.AudioID LEFT JOIN text_files t ON t.AudioID = a.AudioID
+        WHERE a.PrsnID = prsnID) d;
+END //
+
+CREATE OR REPLACE PROCEDURE App_AudioFiles(IN DctrID INT, IN FromDate DATE, IN ToDate DATE, IN SearchFile VARCHAR(255))
+BEGIN
+  SELECT f.AudioFileName, CAST(f.AudioFileDate AS CHAR) AS AudioFileDate, f.AudioFilePath,
+         CAST(f.AudioDuration AS CHAR) AS AudioDuration, f.AudioRcvdFrom,
+         IF(t.TextID IS NULL, 'Pending', 'Transcribed') AS TransStatus
+  FROM audio_files f LEFT JOIN text_files t ON t.AudioID = f.AudioID
+  WHERE f.DctrID = DctrID AND DATE(f.AudioFileDate) BETWEEN FromDate AND ToDate
+    AND f.AudioFileName LIKE CONCAT('%', COALESCE(SearchFile, ''), '%')
+  ORDER BY f.AudioFileDate;
+END //
+
+CREATE OR REPLACE PROCEDURE App_TextFiles(IN DctrID INT, IN FromDate DATE, IN ToDate DATE, IN SearchFile VARCHAR(255))
+BEGIN
+  SELECT f.AudioID AS AudID, CAST(f.DctrID AS CHAR) AS DctrID, t.TextFileName, CAST(t.TextRcvdDate AS CHAR) AS TextRcvdDate,
+         t.TextFilePath, f.AudioFileName, CAST(f.AudioFileDate AS CHAR) AS AudioFileDate, CAST(f.AudioDuration AS CHAR) AS AudioDuration
+  FROM text_files t JOIN audio_files f ON f.AudioID = t.AudioID
+  WHERE f.DctrID = DctrID AND DATE(t.TextRcvdDate) BETWEEN FromDate AND ToDate
+    AND t.TextFileName LIKE CONCAT('%', COALESCE(SearchFile, ''), '%')
+  ORDER BY t.TextRcvdDate;
+END //
+
+-- a doctor's dictations given out to the person, by the dictation's date
+CREATE OR REPLACE PROCEDURE App_AllocatedVoiceFiles(IN prsnID INT, IN dctrID INT, IN fromDate DATE, IN toDate DATE, IN searchFile VARCHAR(255))
+BEGIN
+  SELECT a.PrsnID, f.DctrID, f.AudioID, s.Transcription1 AS Transcription, s.Editing, s.Formatting, s.QA,
+         a.Instructions, CAST(a.AllocatedOn AS CHAR) AS AllocatedOn, f.AudioFileName, f.AudioFilePath AS AUdioFilePath,
+         CAST(f.AudioFileDate AS CHAR) AS AudioFileDate
+  FROM allocations a JOIN audio_files f ON f.AudioID = a.AudioID JOIN v_stages s ON s.AudioID = a.AudioID
+  WHERE a.PrsnID = prsnID AND f.DctrID = dctrID AND DATE(f.AudioFileDate) BETWEEN fromDate AND toDate
+    AND f.AudioFileName LIKE CONCAT('%', COALESCE(searchFile, ''), '%')
+  ORDER BY f.AudioFileDate;
+END //
+
+-- the transcripts of a doctor's dictations given out to the person, by the transcript's date
+CREATE OR REPLACE PROCEDURE App_DownloadTextFiles(IN prsnID INT, IN dctrID INT, IN fromDate DATE, IN toDate DATE, IN searchFile VARCHAR(255))
+BEGIN
+  SELECT a.PrsnID, f.DctrID, f.AudioID, s.Transcription1 AS Transcription, s.Editing, s.Formatting, s.QA,
+         a.Instructions, CAST(a.AllocatedOn AS CHAR) AS AllocatedOn, f.AudioFileName, f.AudioFilePath,
+         t.TextFileName, t.TextFilePath, CAST(t.TextRcvdDate AS CHAR) AS TextRcvdDate
+  FROM allocations a JOIN audio_files f ON f.AudioID = a.AudioID JOIN text_files t ON t.AudioID = a.AudioID
+       JOIN v_stages s ON s.AudioID = a.AudioID
+  WHERE a.PrsnID = prsnID AND f.DctrID = dctrID AND DATE(t.TextRcvdDate) BETWEEN fromDate AND toDate
+    AND t.TextFileName LIKE CONCAT('%', COALESCE(searchFile, ''), '%')
+  ORDER BY t.TextRcvdDate;
+END //
+
+-- the dictations given out to the person on that day
+CREATE OR REPLACE PROCEDURE App_EmpVoiceFileDownload(IN PrsnID INT, IN AllocatedDate DATE, IN SearchFile VARCHAR(255))
+BEGIN
+  SELECT f.AudioID,
+         CAST(MAX(IF(a.Stage IN ('T1', 'T2'), a.AllocatedOn, NULL)) AS CHAR) AS TAllocatedOn,
+         CAST(MAX(IF(a.Stage = 'E', a.AllocatedOn, NULL)) AS CHAR) AS EAllocatedOn,
+         f.AudioFileName, t.TextFileName, f.AudioFilePath,
+         IF(t.TextID IS NULL, 'Pending', 'Transcribed') AS TranscriptionStatus,
+         CAST(f.AudioDuration AS CHAR) AS AudioDuration, CAST(f.AudioFileDate AS CHAR) AS AudioFileDate
+  FROM allocations a JOIN audio_files f ON f.AudioID = a.AudioID LEFT JOIN text_files t ON t.AudioID = a.AudioID
+  WHERE a.PrsnID = PrsnID AND DATE(a.AllocatedOn) = AllocatedDate
+    AND f.AudioFileName LIKE CONCAT('%', COALESCE(SearchFile, ''), '%')
+  GROUP BY f.AudioID, t.TextID
+  ORDER BY f.AudioID;
+END //
+
+-- the transcripts of the dictations given out to the person on that day
+CREATE OR REPLACE PROCEDURE App_EmpTextFilesUpload(IN PrsnID INT, IN AllocatedDate DATE, IN SearchFile VARCHAR(255))
+BEGIN
+  SELECT f.AudioID,
+         CAST(MAX(IF(a.Stage IN ('T1', 'T2'), a.AllocatedOn, NULL)) AS CHAR) AS TAllocatedOn,
+         CAST(MAX(IF(a.Stage = 'E', a.AllocatedOn, NULL)) AS CHAR) AS EAllocatedOn,
+         f.AudioFileName, t.TextFileName, t.TextFilePath, 'Transcribed' AS TranscriptionStatus
+  FROM allocations a JOIN audio_files f ON f.AudioID = a.AudioID JOIN text_files t ON t.AudioID = a.AudioID
+  WHERE a.PrsnID = PrsnID AND DATE(a.AllocatedOn) = AllocatedDate
+    AND t.TextFileName LIKE CONCAT('%', COALESCE(SearchFile, ''), '%')
+  GROUP BY f.AudioID, t.TextID
+  ORDER BY f.AudioID;
+END //
+
+-- the stages of the dictations, from startDate on, of which the person works one
+CREATE OR REPLACE PROCEDURE App_AdminVoiceFileStatus(IN prsnID INT, IN startDate DATE, IN searchFile VARCHAR(255))
+BEGIN
+  SELECT f.AudioID, f.AudioFileName, f.AudioFilePath, CAST(f.AudioDuration AS CHAR) AS AudioDuration,
+         s.Transcription1, s.Transcription2, s.Editing, s.Formatting, s.QA
+  FROM audio_files f JOIN v_stages s ON s.AudioID = f.AudioID
+  WHERE EXISTS (SELECT 1 FROM allocations a WHERE a.AudioID = f.AudioID AND a.PrsnID = prsnID)
+    AND DATE(f.AudioFileDate) >= startDate
+    AND f.AudioFileName LIKE CONCAT('%', COALESCE(searchFile, ''), '%')
+  ORDER BY f.AudioFileDate;
+END //
+
+-- dictations of one doctor (0: all) waiting for transcription, waiting for editing, or given out
+CREATE OR REPLACE PROCEDURE App_AssignFiles(IN prsnID INT, IN transcription BOOLEAN, IN editing BOOLEAN, IN allocated BOOLEAN,
+                                            IN audioDate DATE, IN searchAccount VARCHAR(50))
+BEGIN
+  SELECT f.AudioID AS ID, CONCAT_WS(' ', d.FstName, d.LstName) AS AudioDctr, f.AudioFileName,
+         CAST(f.AudioDuration AS CHAR) AS AudioDuration, IF(t.TextID IS NULL, 'Pending', 'Transcribed') AS TransStatus,
+         CAST(f.AudioFileDate AS CHAR) AS AudioFileDate, f.DctrID AS PrsnID,
+         s.Transcription1, s.Transcription2, s.Editing, s.TransAssign, s.EditingAssign
+  FROM audio_files f JOIN persons d ON d.PrsnID = f.DctrID
+       LEFT JOIN text_files t ON t.AudioID = f.AudioID LEFT JOIN v_stages s ON s.AudioID = f.AudioID
+  WHERE (prsnID = 0 OR f.DctrID = prsnID)
+    AND ((transcription AND t.TextID IS NULL AND s.Transcription1 IS NULL)
+         OR (editing AND t.TextID IS NOT NULL AND s.Editing IS NULL)
+         OR (allocated AND s.AudioID IS NOT NULL))
+    AND (audioDate IS NULL OR DATE(f.AudioFileDate) = audioDate)
+    AND (searchAccount IS NULL OR d.UserID LIKE CONCAT('%', searchAccount, '%'))
+  ORDER BY f.AudioFileDate;
+END //
+
+-- gives each stage with a person to that person; a stage given out again changes hands
+CREATE OR REPLACE PROCEDURE App_InsertAllocation(IN ID INT, IN PrsnID INT, IN AudioID VARCHAR(20), IN Transcription1 INT,
+  IN Transcription2 INT, IN Editing INT, IN Formatting INT, IN QA INT, IN Instructions VARCHAR(500), IN AllocatedOn VARCHAR(30))
+BEGIN
+  INSERT INTO allocations (AudioID, Stage, PrsnID, AllocatedBy, Instructions, AllocatedOn)
+  SELECT CAST(AudioID AS INT), s.Stage, s.Staff, PrsnID, Instructions, COALESCE(NULLIF(AllocatedOn, ''), NOW())
+  FROM (SELECT 'T1' AS Stage, Transcription1 AS Staff UNION ALL SELECT 'T2', Transcription2
+        UNION ALL SELECT 'E', Editing UNION ALL SELECT 'F', Formatting UNION ALL SELECT 'QA', QA) s
+  WHERE s.Staff > 0
+  ON DUPLICATE KEY UPDATE PrsnID = VALUES(PrsnID), AllocatedBy = VALUES(AllocatedBy),
+    Instructions = VALUES(Instructions), AllocatedOn = VALUES(AllocatedOn);
+END //
+
+CREATE OR REPLACE PROCEDURE App_Employees()
+BEGIN
+  SELECT p.PrsnID, CONCAT_WS(' ', p.FstName, p.LstName) AS EmployeeName
+  FROM persons p WHERE p.UserLvl > 1 AND p.IsActive = 1 ORDER BY EmployeeName;
+END //
+
+CREATE OR REPLACE PROCEDURE App_Clients(IN clientType INT, IN searchClient VARCHAR(150))
+BEGIN
+  SELECT p.PrsnID, CONCAT_WS(' ', p.FstName, p.MiddleName, p.LstName) AS ClientName, p.Speciality,
+         CONCAT_WS(', ', p.WrkAdrs1, p.WrkAdrs2, p.WrkCity, p.WrkState, p.WrkZip) AS WrkAdrs, p.ProfilePicPath,
+         p.CellPh, p.Email, p.FaxNo, p.WrkPh, p.Pwd, p.IsActive
+  FROM persons p
+  WHERE p.UserLvl = 1 AND p.ClientType = clientType
+    AND CONCAT_WS(' ', p.FstName, p.MiddleName, p.LstName) LIKE CONCAT('%', COALESCE(searchClient, ''), '%')
+  ORDER BY ClientName;
+END //
+
+-- ---------------------------------------------------------------- billing and support
+
+-- writes the month's invoice (MonthInvoice: yyyy-mm) of each doctor in the range that has none yet
+CREATE OR REPLACE PROCEDURE Generate_Invoice(IN MonthInvoice VARCHAR(7), IN DctrIDFrom VARCHAR(20), IN DctrIDTo VARCHAR(20))
+BEGIN
+  DECLARE first_day DATE DEFAULT STR_TO_DATE(CONCAT(MonthInvoice, '-01'), '%Y-%m-%d');
+  INSERT INTO invoices (InvoiceNo, DctrID, InvoiceMonth, TextFiles, TotalLines, LinesCost, StatFileCost, FaxFileCost,
+                        PerFileCost, PerDictationCost, PreviousInvcAmount, PreviousPayments, LatePaymentCharges,
+                        InvoiceDate, InvoiceGenDate)
+  SELECT CONCAT(DATE_FORMAT(first_day, '%Y%m'), '-', d.PrsnID), d.PrsnID, MonthInvoice,
+         COALESCE(c.Files, 0), COALESCE(c.LineTotal, 0), COALESCE(c.LineTotal, 0) * d.LineRate,
+         COALESCE(c.StatFiles, 0) * d.StatFileRate, IF(d.FaxAc = 1, COALESCE(c.Files, 0) * d.FaxFileRate, 0),
+         COALESCE(c.Files, 0) * d.PerFileRate, COALESCE(a.Dictations, 0) * d.PerDictationRate,
+         COALESCE(b.Amount, 0), COALESCE(b.Paid, 0),
+         GREATEST(COALESCE(b.Amount - b.Paid, 0), 0) * d.LateFeePct / 100,
+         LAST_DAY(first_day), NOW()
+  FROM persons d
+  LEFT JOIN (SELECT f.DctrID, COUNT(*) AS Files, SUM(t.LineCount) AS LineTotal, SUM(f.IsStat) AS StatFiles
+             FROM text_files t JOIN audio_files f ON f.AudioID = t.AudioID
+             WHERE t.TextRcvdDate >= first_day AND t.TextRcvdDate < first_day + INTERVAL 1 MONTH
+             GROUP BY f.DctrID) c ON c.DctrID = d.PrsnID
+  LEFT JOIN (SELECT f.DctrID, COUNT(*) AS Dictations FROM audio_files f
+             WHERE f.AudioFileDate >= first_day AND f.AudioFileDate < first_day + INTERVAL 1 MONTH
+             GROUP BY f.DctrID) a ON a.DctrID = d.PrsnID
+  LEFT JOIN (SELECT i.DctrID, SUM(i.CurrentMonthCharges + i.LatePaymentCharges) AS Amount, SUM(i.AmountPaid) AS Paid
+             FROM v_invoices i WHERE i.InvoiceMonth < MonthInvoice GROUP BY i.DctrID) b ON b.DctrID = d.PrsnID
+  WHERE d.UserLvl = 1 AND d.PrsnID BETWEEN CAST(DctrIDFrom AS INT) AND CAST(DctrIDTo AS INT)
+    AND NOT EXISTS (SELECT 1 FROM invoices x WHERE x.DctrID = d.PrsnID AND x.InvoiceMonth = MonthInvoice);
+  CALL App_GenerateInvoiceReport(MonthInvoice, DctrIDFrom, DctrIDTo);
+END //
+
+CREATE OR REPLACE PROCEDURE App_GenerateInvoiceReport(IN MonthInvoice VARCHAR(7), IN DctrIDFrom VARCHAR(20), IN DctrIDTo VARCHAR(20))
+BEGIN
+  SELECT MonthInvoice AS MonthInvoice, DctrIDFrom AS DctrIDFrom, DctrIDTo AS DctrIDTo,
+         COUNT(i.InvoiceNo) AS TotalInvoices,
+         CAST(COALESCE(SUM(i.CurrentMonthCharges), 0) AS CHAR) AS CurrentMonthCharges,
+         CAST(COALESCE(SUM(i.AmountPaid), 0) AS CHAR) AS AmountPaid,
+         CAST(COALESCE(SUM(i.CurrentMnthCharges - i.AmountPaid), 0) AS CHAR) AS BalanceAmount,
+         IF(COUNT(i.InvoiceNo) > 0, 'Yes', 'No') AS IsInvoiceGenerated
+  FROM v_invoices i
+  WHERE i.InvoiceMonth = MonthInvoice AND i.DctrID BETWEEN CAST(DctrIDFrom AS INT) AND CAST(DctrIDTo AS INT);
+END //
+
+CREATE OR REPLACE PROCEDURE App_InvoicePrint(IN MonthInvoice VARCHAR(7), IN DctrIDFrom VARCHAR(20), IN DctrIDTo VARCHAR(20))
+BEGIN
+  SELECT i.InvoiceNo, i.InvoicePeriod, i.GroupAccountNo, i.AccountNo, i.DoctorName, i.BillingAddress1, i.BillingAddress2,
+         i.TextFiles, i.TotalLines, i.LinesCost, i.StatFileCost, i.FaxFileCost, i.PerFileCost, i.PerDictationCost,
+         i.OtherCharges, i.Discounts, i.PreviousInvcAmount, i.PreviousPayments, i.PendingBalance, i.LatePaymentCharges,
+         i.CurrentMonthCharges, i.CurrentMnthCharges, CAST(i.InvoiceDate AS CHAR) AS InvoiceDate,
+         CAST(i.InvoiceGenDate AS CHAR) AS InvoiceGenDate, i.Comments
+  FROM v_invoices i
+  WHERE i.InvoiceMonth = MonthInvoice AND i.DctrID BETWEEN CAST(DctrIDFrom AS INT) AND CAST(DctrIDTo AS INT)
+  ORDER BY i.DctrID;
+END //
+
+CREATE OR REPLACE PROCEDURE App_InvoiceDetailed(IN InvoiceNo VARCHAR(20))
+BEGIN
+  SELECT i.InvoiceNo, i.InvoicePeriod, i.GroupAccountNo, i.AccountNo, i.DoctorName, i.BillingAddress1, i.BillingAddress2,
+         CAST(i.TextFiles AS CHAR) AS TextFiles, CAST(i.TotalLines AS CHAR) AS TotalLines,
+         CAST(i.LinesCost AS CHAR) AS LinesCost, CAST(i.StatFileCost AS CHAR) AS StatFileCost,
+         CAST(i.FaxFileCost AS CHAR) AS FaxFileCost, CAST(i.PerFileCost AS CHAR) AS PerFileCost,
+         CAST(i.PerDictationCost AS CHAR) AS PerDictationCost, CAST(i.OtherCharges AS CHAR) AS OtherCharges,
+         CAST(i.Discounts AS CHAR) AS Discounts, CAST(i.PreviousInvcAmount AS CHAR) AS PreviousInvcAmount,
+         CAST(i.PreviousPayments AS CHAR) AS PreviousPayments, CAST(i.PendingBalance AS CHAR) AS PendingBalance,
+         CAST(i.LatePaymentCharges AS CHAR) AS LatePaymentCharges, CAST(i.CurrentMonthCharges AS CHAR) AS CurrentMonthCharges,
+         CAST(i.CurrentMnthCharges AS CHAR) AS CurrentMnthCharges, CAST(i.InvoiceDate AS CHAR) AS InvoiceDate,
+         CAST(i.InvoiceGenDate AS CHAR) AS InvoiceGenDate, i.Comments
+  FROM v_invoices i WHERE i.InvoiceNo = InvoiceNo;
+END //
+
+-- a doctor's invoices of the month; those with no charges only when ZeroInvoices is 1
+CREATE OR REPLACE PROCEDURE App_InvoiceList(IN DctrID INT, IN Month INT, IN Year INT, IN ZeroInvoices INT)
+BEGIN
+  SELECT i.InvoiceNo, i.InvoicePeriod, i.GroupAccountNo, i.AccountNo, i.DoctorName, CAST(i.InvoiceDate AS CHAR) AS InvoiceDate,
+         CAST(i.CurrentMnthCharges AS CHAR) AS CurrentMnthTotalCharges, CAST(i.AmountPaid AS CHAR) AS AmountPaid
+  FROM v_invoices i
+  WHERE i.DctrID = DctrID AND i.InvoiceMonth = CONCAT(Year, '-', LPAD(Month, 2, '0'))
+    AND (ZeroInvoices = 1 OR i.CurrentMonthCharges <> 0);
+END //
+
+CREATE OR REPLACE PROCEDURE Insert_ChkDpts(IN ID INT, IN InvoiceNo VARCHAR(20), IN AccountNo VARCHAR(50), IN Dctrname VARCHAR(150),
+  IN InvoiceAmount DECIMAL(12,2), IN AmountPaid DECIMAL(12,2), IN PaymentMethod VARCHAR(30), IN CheckNumber VARCHAR(30),
+  IN InvoiceDate VARCHAR(30))
+BEGIN
+  INSERT INTO payments (InvoiceNo, AccountNo, Dctrname, InvoiceAmount, AmountPaid, PaymentMethod, CheckNumber, InvoiceDate)
+  VALUES (InvoiceNo, AccountNo, Dctrname, InvoiceAmount, COALESCE(AmountPaid, 0), PaymentMethod, CheckNumber, NULLIF(InvoiceDate, ''));
+END //
+
+CREATE OR REPLACE PROCEDURE App_SupportTickets(IN TicketDate DATE, IN UserID VARCHAR(50))
+BEGIN
+  SELECT t.ID, t.UserID, t.UserName, t.TicketNo, CAST(t.DateOfReg AS CHAR) AS DateOfReg, t.Subject, t.Description,
+         CAST(t.IssueClosingDate AS CHAR) AS IssueClosingDate, t.IssueSolution, t.IssueClosed, t.IssueID,
+         t.IssueAttachment, t.SolutionAttachment
+  FROM tickets t WHERE DATE(t.DateOfReg) = TicketDate AND t.UserID = UserID
+  ORDER BY t.TicketNo;
+END //
+
+-- stores a ticket under the next ticket number
+CREATE OR REPLACE PROCEDURE App_InsertTicket(IN ID INT, IN UserID VARCHAR(50), IN UserName VARCHAR(150), IN TicketNo INT,
+  IN DateOfReg VARCHAR(30), IN Subject VARCHAR(200), IN Description TEXT, IN IssueClosingDate VARCHAR(30),
+  IN IssueSolution TEXT, IN IssueClosed INT, IN IssueID INT, IN IssueAttachment VARCHAR(255), IN SolutionAttachment VARCHAR(255))
+BEGIN
+  INSERT INTO tickets (UserID, UserName, TicketNo, DateOfReg, Subject, Description, IssueClosingDate, IssueSolution,
+                       IssueClosed, IssueID, IssueAttachment, SolutionAttachment)
+  SELECT UserID, UserName, COALESCE(MAX(t.TicketNo), 0) + 1, COALESCE(NULLIF(DateOfReg, ''), NOW()), Subject, Description,
+         NULLIF(IssueClosingDate, ''), IssueSolution, IssueClosed, IssueID, IssueAttachment, SolutionAttachment
+  FROM tickets t;
 END //
 
 DELIMITER ;

@@ -1,0 +1,37 @@
+using WellaNo.DataAccess;
+using WellaNo.Models;
+
+namespace GarneLor.Tests;
+
+public class DataAccessTests
+{
+    private readonly ISqlDataAccess _db = Api.Service<ISqlDataAccess>();
+
+    [Fact]
+    public async Task LoadDataOnAFailingProcedureReturnsNullAndLogsTheFailure()
+    {
+        var log = Path.Combine(Directory.GetCurrentDirectory(), @"C:\AAAMTAPI\Log\log.txt");
+        var marker = Api.Unique("p");
+
+        var rows = await _db.LoadData<EmployeeModel, dynamic>("NoSuchProcedure", new { marker });
+
+        Assert.Null(rows);
+        Assert.Contains("Func: LoadData SQLDataAccess { marker = " + marker + " }", File.ReadAllText(log));
+    }
+
+    [Fact]
+    public async Task SaveDataOnAFailingProcedureThrows()
+    {
+        await Assert.ThrowsAnyAsync<Exception>(() => _db.SaveData("NoSuchProcedure", new { }));
+    }
+
+    [Fact]
+    public async Task LoadDataSqlWithoutACommandReturnsTheRows()
+    {
+        var (id, user) = await Api.Person(2);
+
+        var rows = await _db.LoadDataSql<EmployeeModel, dynamic>("GetEmployee", new { id });
+
+        Assert.Equal(user, Assert.Single(rows).UserID);
+    }
+}
