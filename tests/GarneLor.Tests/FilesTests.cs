@@ -10,11 +10,12 @@ namespace GarneLor.Tests;
 /// </summary>
 public class FilesTests
 {
-    private readonly int Y = Random.Shared.Next(2100, 9000);
+    private int Y = Random.Shared.Next(2100, 9000);
     private int Doctor, Sam, Olga, Alpha, Beta, Alpha2;
 
-    private async Task<HttpClient> Scene()
+    private async Task<HttpClient> Scene(int? year = null)
     {
+        Y = year ?? Y;
         Doctor = (await Api.Person(1, first: "Doc")).Id;
         Sam = (await Api.Person(2, first: "Sam")).Id;
         Olga = (await Api.Person(2, first: "Olga")).Id;
@@ -38,7 +39,8 @@ public class FilesTests
     [Fact]
     public async Task AdminDashboardCountsTheMonthsDictations()
     {
-        var client = await Scene();
+        // the office's whole month: a year no other test writes in
+        var client = await Scene(Random.Shared.Next(9001, 10000));
 
         var row = Assert.Single(await client.Get<AdminDashboardModel>($"/AdminDashboard?currentDate={Y}-03-20&month=3&year={Y}"));
 
