@@ -46,7 +46,7 @@ namespace GarneLor
                 // DateTime.Now gives server local time, formatted by the current culture.
                 errorLog.Append(DateTime.Now.ToString() + ":- ");
                 errorLog.Append("Func: GetAdminVoiceStatus ");
-                errorLog.Append(ex.Message);
+                errorLog.AppendLine(ex.Message);
                 // AppendAllText creates log.txt when it is absent but not its folder. If this
                 // write throws, that exception escapes the catch and the Problem reply below is
                 // not sent.

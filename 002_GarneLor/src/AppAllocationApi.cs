@@ -39,7 +39,7 @@ namespace GarneLor
                 var errorLog = new StringBuilder();
                 errorLog.Append(DateTime.Now.ToString() + ":- ");
                 errorLog.Append("Func: InsertAppAllocation ");
-                errorLog.Append(ex.Message);
+                errorLog.AppendLine(ex.Message);
                 File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", errorLog.ToString());
                 errorLog.Clear();
 

@@ -23,7 +23,7 @@ public static class DoctorDashboardApi
             StringBuilder sb = new StringBuilder();
             sb.Append(DateTime.Now.ToString() + ":- ");
             sb.Append("Func: GetDoctorDashboard ");
-            sb.Append(ex.Message);
+            sb.AppendLine(ex.Message);
             File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", sb.ToString());
             sb.Clear();
             return Results.Problem(ex.Message);

@@ -1,5 +1,6 @@
 using System.Text;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
 using WellaNo.Data;
 using WellaNo.Models;
 
@@ -14,7 +15,7 @@ public static class DoctorProfileApi
     }
 
     [Authorize]
-    private static async Task<IResult> GetDoctorProfile(IDoctorProfile data, string userID, string pwd)
+    private static async Task<IResult> GetDoctorProfile(IDoctorProfile data, string userID, [FromHeader] string pwd)
     {
         try
         {
@@ -26,7 +27,7 @@ public static class DoctorProfileApi
             StringBuilder sb = new StringBuilder();
             sb.Append(DateTime.Now.ToString() + ":- ");
             sb.Append("Func: GetDoctorProfile ");
-            sb.Append(ex.Message);
+            sb.AppendLine(ex.Message);
             File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", sb.ToString());
             sb.Clear();
             return Results.Problem(ex.Message);
@@ -34,7 +35,7 @@ public static class DoctorProfileApi
     }
 
     [Authorize]
-    private static async Task<IResult> GetEmployeeProfile(IDoctorProfile data, string userID, string pwd)
+    private static async Task<IResult> GetEmployeeProfile(IDoctorProfile data, string userID, [FromHeader] string pwd)
     {
         try
         {
@@ -46,7 +47,7 @@ public static class DoctorProfileApi
             StringBuilder sb = new StringBuilder();
             sb.Append(DateTime.Now.ToString() + ":- ");
             sb.Append("Func: GetEmployeeProfile ");
-            sb.Append(ex.Message);
+            sb.AppendLine(ex.Message);
             File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", sb.ToString());
             sb.Clear();
             return Results.Problem(ex.Message);
@@ -66,7 +67,7 @@ public static class DoctorProfileApi
             StringBuilder sb = new StringBuilder();
             sb.Append(DateTime.Now.ToString() + ":- ");
             sb.Append("Func: UpdatePassword ");
-            sb.Append(ex.Message);
+            sb.AppendLine(ex.Message);
             File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", sb.ToString());
             sb.Clear();
             return Results.Problem(ex.Message);

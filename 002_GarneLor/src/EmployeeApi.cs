@@ -45,8 +45,8 @@ public static class EmployeeApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetUsers ");
-            Strb.Append(ex.Message);
-            File.AppendAllText("G:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
+            Strb.AppendLine(ex.Message);
+            File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
         }
@@ -66,13 +66,14 @@ public static class EmployeeApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetMarkettingEmps ");
-            Strb.Append(ex.Message);
-            File.AppendAllText("G:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
+            Strb.AppendLine(ex.Message);
+            File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
         }
     }
     
+    [Authorize]
     private static async Task<IResult> GetSalesEmps(IEmployeeData data, int empID = 0, int roleID = 0)
     {
         try
@@ -86,8 +87,8 @@ public static class EmployeeApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetSalesEmps ");
-            Strb.Append(ex.Message);
-            File.AppendAllText("G:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
+            Strb.AppendLine(ex.Message);
+            File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
         }
@@ -108,8 +109,8 @@ public static class EmployeeApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetAllEmployees ");
-            Strb.Append(ex.Message);
-            File.AppendAllText("G:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
+            Strb.AppendLine(ex.Message);
+            File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
         }
@@ -129,8 +130,8 @@ public static class EmployeeApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetAllDropDownEmployees ");
-            Strb.Append(ex.Message);
-            File.AppendAllText("G:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
+            Strb.AppendLine(ex.Message);
+            File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
         }
@@ -155,8 +156,8 @@ public static class EmployeeApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetUser ");
-            Strb.Append(ex.Message);
-            File.AppendAllText("G:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
+            Strb.AppendLine(ex.Message);
+            File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
         }
@@ -176,7 +177,7 @@ public static class EmployeeApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: InsertUser ");
-            Strb.Append(ex.Message);
+            Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
@@ -200,6 +201,7 @@ public static class EmployeeApi
         }
     }
     
+    [Authorize]
     private static async Task<IResult> UpdateProfile(ProfileModel user, IEmployeeData data)
     {
         try

@@ -27,7 +27,7 @@ public static class EmployeeDashboardApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetEmployeeDhasboard ");
-            Strb.Append(ex.Message);
+            Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);

@@ -25,7 +25,7 @@ public static class ForgotPasswordApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: ForgotPassword ");
-            Strb.Append(ex.Message);
+            Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);

@@ -29,7 +29,7 @@ public static class InvoiceApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetInvoices ");
-            Strb.Append(ex.Message);
+            Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
@@ -50,7 +50,7 @@ public static class InvoiceApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GenerateInvoice ");
-            Strb.Append(ex.Message);
+            Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);
@@ -71,7 +71,7 @@ public static class InvoiceApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetCurrentMnthInvoice ");
-            Strb.Append(ex.Message);
+            Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);

@@ -26,7 +26,7 @@ public static class TextFilesApi
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
             Strb.Append("Func: GetVoiceFiles ");
-            Strb.Append(ex.Message);
+            Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();
             return Results.Problem(ex.Message);

@@ -27,7 +27,7 @@ namespace GarneLor
                 StringBuilder line = new StringBuilder();
                 line.Append(DateTime.Now.ToString() + ":- ");
                 line.Append("Func: GetTickets ");
-                line.Append(ex.Message);
+                line.AppendLine(ex.Message);
                 File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", line.ToString());
                 line.Clear();
                 return Results.Problem(ex.Message);
@@ -46,7 +46,7 @@ namespace GarneLor
                 StringBuilder line = new StringBuilder();
                 line.Append(DateTime.Now.ToString() + ":- ");
                 line.Append("Func: InsertTickets ");
-                line.Append(ex.Message);
+                line.AppendLine(ex.Message);
                 File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", line.ToString());
                 line.Clear();
                 return Results.Problem(ex.Message);

@@ -1,5 +1,6 @@
 namespace GarneLor
 {
+    using Microsoft.AspNetCore.Authorization;
     using WellaNo.Data;
     using WellaNo.Models;
     using System.Net.Http;
@@ -10,6 +11,7 @@ namespace GarneLor
         {
             app.MapPost("/UpdateChecks", UpdateCheckDeposits);
         }
+        [Authorize]
         private static async Task<IResult> UpdateCheckDeposits(UpdateCheckDepositModel checkdeposits,
             IUpdateCheckDeposits data)
         {
@@ -23,7 +25,7 @@ namespace GarneLor
                 StringBuilder line = new StringBuilder();
                 line.Append(DateTime.Now.ToString() + ":- ");
                 line.Append("Func: UpdateChecks ");
-                line.Append(ex.Message);
+                line.AppendLine(ex.Message);
                 File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", line.ToString());
                 line.Clear();
                 return Results.Problem(ex.Message);

@@ -25,7 +25,7 @@ namespace GarneLor
                 StringBuilder line = new StringBuilder();
                 line.Append(DateTime.Now.ToString() + ":- ");
                 line.Append("Func: GetVoiceFiles ");
-                line.Append(ex.Message);
+                line.AppendLine(ex.Message);
                 File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", line.ToString());
                 line.Clear();
                 return Results.Problem(ex.Message);

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Http.Json;
 using WellaNo.Models;
 
 namespace GarneLor.Tests;
@@ -22,6 +23,17 @@ public class AuthTests
 
         Assert.Equal(HttpStatusCode.Unauthorized, (await Api.Login(user, "wrong")).StatusCode);
         Assert.Equal(HttpStatusCode.Unauthorized, (await Api.Factory.CreateClient().GetAsync("/Employees")).StatusCode);
+    }
+
+    [Theory]
+    [InlineData("GET", "/GetSalesEmployees")]
+    [InlineData("POST", "/UpdateProfile")]
+    [InlineData("POST", "/UpdateChecks")]
+    public async Task RoutesThatReadOrWriteStoredDataRefuseAMissingToken(string method, string route)
+    {
+        var request = new HttpRequestMessage(new HttpMethod(method), route) { Content = JsonContent.Create(new { }) };
+
+        Assert.Equal(HttpStatusCode.Unauthorized, (await Api.Factory.CreateClient().SendAsync(request)).StatusCode);
     }
 
     [Fact]

@@ -33,7 +33,7 @@ public class BillingTests
         Client.Get<GenerateInvoiceModel>($"/GenerateInvoices?monthInvoice={month}&dctrIDFrom={from}&dctrIDTo={to}");
 
     private async Task Pay(string invoiceNo, double amount) =>
-        Assert.Equal(HttpStatusCode.OK, (await Api.Factory.CreateClient().PostAsJsonAsync("/UpdateChecks",
+        Assert.Equal(HttpStatusCode.OK, (await Client.PostAsJsonAsync("/UpdateChecks",
             new UpdateCheckDepositModel { InvoiceNo = invoiceNo, AmountPaid = amount, PaymentMethod = "Check", CheckNumber = "0042" })).StatusCode);
 
     [Fact]

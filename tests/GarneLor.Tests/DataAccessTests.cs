@@ -20,6 +20,17 @@ public class DataAccessTests
     }
 
     [Fact]
+    public async Task LoadDataOnAFailingProcedureReturnsNullWhileTheLogIsHeld()
+    {
+        var log = Path.Combine(Directory.GetCurrentDirectory(), @"C:\AAAMTAPI\Log\log.txt");
+
+        using (new FileStream(log, FileMode.Append, FileAccess.Write, FileShare.None))
+        {
+            Assert.Null(await _db.LoadData<EmployeeModel, dynamic>("NoSuchProcedure", new { }));
+        }
+    }
+
+    [Fact]
     public async Task SaveDataOnAFailingProcedureThrows()
     {
         await Assert.ThrowsAnyAsync<Exception>(() => _db.SaveData("NoSuchProcedure", new { }));
@@ -33,5 +44,16 @@ public class DataAccessTests
         var rows = await _db.LoadDataSql<EmployeeModel, dynamic>("GetEmployee", new { id });
 
         Assert.Equal(user, Assert.Single(rows).UserID);
+    }
+
+    [Fact]
+    public async Task LoadDataSqlOnAFailingProcedureReturnsNullAndLogsTheFailure()
+    {
+        var log = Path.Combine(Directory.GetCurrentDirectory(), @"C:\AAAMTAPI\Log\log.txt");
+        var marker = Api.Unique("q");
+
+        Assert.Null(await _db.LoadDataSql<EmployeeModel, dynamic>("NoSuchProcedure", new { marker }));
+
+        Assert.Contains("Func: LoadDataSql SQLDataAccess { marker = " + marker + " }", File.ReadAllText(log));
     }
 }

@@ -53,7 +53,7 @@ public class PeopleTests
     public async Task SalesEmployeesAreFilteredByEmployeeAndAllWithZero()
     {
         var (id, user) = await Api.Person(2);
-        var client = Api.Factory.CreateClient();
+        var client = await Api.Client();
 
         var one = await client.Get<EmployeeModel>($"/GetSalesEmployees?empID={id}");
         var all = await client.Get<EmployeeModel>("/GetSalesEmployees");
@@ -88,7 +88,7 @@ public class PeopleTests
         var (id, user) = await Api.Person(2);
         var profile = new ProfileModel { EmpID = id, PersonalMobile = "555-0111", OfficeMobile = "555-0122", PasswordHash = "newpw" };
 
-        Assert.Equal(HttpStatusCode.OK, (await Api.Factory.CreateClient().PostAsJsonAsync("/UpdateProfile", profile)).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await (await Api.Client()).PostAsJsonAsync("/UpdateProfile", profile)).StatusCode);
 
         Assert.Equal(HttpStatusCode.OK, (await Api.Login(user, "newpw")).StatusCode);
         Assert.Equal("555-0111", (await Api.Service<IEmployeeData>().GetEmployee(id)).CellPh);
@@ -102,7 +102,8 @@ public class PeopleTests
         var client = await Api.Client();
         var (id, user) = await Api.Person(1);
 
-        var rows = await client.Get<DoctorProfileModel>($"{route}?userID={user}&pwd=pw");
+        client.DefaultRequestHeaders.Add("pwd", "pw");
+        var rows = await client.Get<DoctorProfileModel>($"{route}?userID={user}");
 
         var row = Assert.Single(rows);
         Assert.Equal((id, "Smith"), (row.PrsnID, row.LastName));

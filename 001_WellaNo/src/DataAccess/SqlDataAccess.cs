@@ -62,8 +62,15 @@ namespace WellaNo.DataAccess
             {
                 return await connection.QueryAsync<T>(storedProcedure, parameters, commandType: CommandType.StoredProcedure);
             }
-            catch
+            catch (Exception ex)
             {
+                try
+                {
+                    File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", DateTime.Now.ToString() + ":- Func: LoadDataSql SQLDataAccess " + parameters + ex.Message + Environment.NewLine);
+                }
+                catch (IOException)
+                {
+                }
                 return null;
             }
 
@@ -103,8 +110,15 @@ namespace WellaNo.DataAccess
                 // This appends the object's ToString(), so for an anonymous object the log shows
                 // its property names and values.
                 builder.Append(parametersfromUI);
-                builder.Append(ex.Message);
-                System.IO.File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", builder.ToString());
+                builder.AppendLine(ex.Message);
+                try
+                {
+                    System.IO.File.AppendAllText(@"C:\AAAMTAPI\Log\log.txt", builder.ToString());
+                }
+                catch (IOException)
+                {
+                    // The log is held or its folder is missing; the caller still gets null.
+                }
                 builder.Clear();
 
                 return null;
