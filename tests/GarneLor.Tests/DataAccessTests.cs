@@ -6,25 +6,23 @@ namespace GarneLor.Tests;
 public class DataAccessTests
 {
     private readonly ISqlDataAccess _db = Api.Service<ISqlDataAccess>();
+    private static readonly string Log = Path.Combine(Directory.GetCurrentDirectory(), @"C:\AAAMTAPI\Log\log.txt");
 
     [Fact]
     public async Task LoadDataOnAFailingProcedureReturnsNullAndLogsTheFailure()
     {
-        var log = Path.Combine(Directory.GetCurrentDirectory(), @"C:\AAAMTAPI\Log\log.txt");
         var marker = Api.Unique("p");
 
         var rows = await _db.LoadData<EmployeeModel, dynamic>("NoSuchProcedure", new { marker });
 
         Assert.Null(rows);
-        Assert.Contains("Func: LoadData SQLDataAccess { marker = " + marker + " }", File.ReadAllText(log));
+        Assert.Contains("Func: LoadData SQLDataAccess { marker = " + marker + " }", File.ReadAllText(Log));
     }
 
     [Fact]
     public async Task LoadDataOnAFailingProcedureReturnsNullWhileTheLogIsHeld()
     {
-        var log = Path.Combine(Directory.GetCurrentDirectory(), @"C:\AAAMTAPI\Log\log.txt");
-
-        using (new FileStream(log, FileMode.Append, FileAccess.Write, FileShare.None))
+        using (new FileStream(Log, FileMode.Append, FileAccess.Write, FileShare.None))
         {
             Assert.Null(await _db.LoadData<EmployeeModel, dynamic>("NoSuchProcedure", new { }));
         }
@@ -49,11 +47,10 @@ public class DataAccessTests
     [Fact]
     public async Task LoadDataSqlOnAFailingProcedureReturnsNullAndLogsTheFailure()
     {
-        var log = Path.Combine(Directory.GetCurrentDirectory(), @"C:\AAAMTAPI\Log\log.txt");
         var marker = Api.Unique("q");
 
         Assert.Null(await _db.LoadDataSql<EmployeeModel, dynamic>("NoSuchProcedure", new { marker }));
 
-        Assert.Contains("Func: LoadDataSql SQLDataAccess { marker = " + marker + " }", File.ReadAllText(log));
+        Assert.Contains("Func: LoadDataSql SQLDataAccess { marker = " + marker + " }", File.ReadAllText(Log));
     }
 }
