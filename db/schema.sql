@@ -1,5 +1,5 @@
 -- The transcription office's database on MariaDB: tables, views and the stored procedures the
--- Data classes of 001_WellaNo call. Re-runnable: every table is dropped and created again.
+-- Data classes of WellaNo call. Re-runnable: every table is dropped and created again.
 -- persons holds doctors (UserLvl 1) and staff (UserLvl 2 and up: 3 and 4 manage the office).
 -- Procedure parameters are named as the Data classes send them; inside a procedure a bare name
 -- is the parameter, a column is always written with its table's alias.
