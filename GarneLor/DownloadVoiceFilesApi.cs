@@ -7,11 +7,11 @@ public static class DownloadVoiceFilesApi
 {
     public static void ConfigureDownloadVoiceFilesApi(this WebApplication app)
     {
-        app.MapGet("/DownloadVoiceFiles", GetTextFiles);
+        app.MapGet("/DownloadVoiceFiles", GetVoiceFiles);
     }
 
     [Authorize]
-    private static async Task<IResult> GetTextFiles(IDownloadVoiceFiles data, int prsnID, int dctrID, DateTime fromDate, DateTime toDate, string searchFile)
+    private static async Task<IResult> GetVoiceFiles(IDownloadVoiceFiles data, int prsnID, int dctrID, DateTime fromDate, DateTime toDate, string searchFile)
     {
         try
         {

@@ -9,16 +9,16 @@ public static class EmployeeDashboardApi
 {
     public static void ConfigureEmployeeDashboardApi(this WebApplication app)
     {
-        app.MapGet("/EmployeeDashboard", GetEmployeeDhasboard);
+        app.MapGet("/EmployeeDashboard", GetEmployeeDashboard);
 
        
     }
     [Authorize]
-    private static async Task<IResult> GetEmployeeDhasboard(IEmployeeDashboard data, int prsnID, int month, int year, string currentDate)
+    private static async Task<IResult> GetEmployeeDashboard(IEmployeeDashboard data, int prsnID, int month, int year, string currentDate)
     {
         try
         {
-            var output = await data.GetEmployeeDhasboard(prsnID, month, year, currentDate);
+            var output = await data.GetEmployeeDashboard(prsnID, month, year, currentDate);
 
             return Results.Ok(output);
         }
@@ -26,7 +26,7 @@ public static class EmployeeDashboardApi
         {
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
-            Strb.Append("Func: GetEmployeeDhasboard ");
+            Strb.Append("Func: GetEmployeeDashboard ");
             Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();

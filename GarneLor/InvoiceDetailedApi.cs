@@ -9,11 +9,11 @@ public static class InvoiceDetailedApi
 {
     public static void ConfigureInvoiceDetailedApi(this WebApplication app)
     {
-        app.MapGet("/InvoiceDetailed", GetInvoices);
+        app.MapGet("/InvoiceDetailed", GetInvoiceDetailed);
        
     }
     [Authorize]
-    private static async Task<IResult> GetInvoices(IInvoiceDetailed data, string invoiceNo)
+    private static async Task<IResult> GetInvoiceDetailed(IInvoiceDetailed data, string invoiceNo)
     {
         try
         {
@@ -25,7 +25,7 @@ public static class InvoiceDetailedApi
         {
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
-            Strb.Append("Func: GetVoiceFiles ");
+            Strb.Append("Func: GetInvoiceDetailed ");
             Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();

@@ -13,7 +13,7 @@ public static class InvoiceListApi
        
     }
     [Authorize]
-    private static async Task<IResult> GetInvoiceList(IInvoiceLis data, int dctrID, int month, int year, int zeroInvoices)
+    private static async Task<IResult> GetInvoiceList(IInvoiceList data, int dctrID, int month, int year, int zeroInvoices)
     {
         try
         {
@@ -25,7 +25,7 @@ public static class InvoiceListApi
         {
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
-            Strb.Append("Func: GetVoiceFiles ");
+            Strb.Append("Func: GetInvoiceList ");
             Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();

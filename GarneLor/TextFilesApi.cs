@@ -25,7 +25,7 @@ public static class TextFilesApi
         {
             StringBuilder Strb = new StringBuilder();
             Strb.Append(DateTime.Now.ToString() + ":- ");
-            Strb.Append("Func: GetVoiceFiles ");
+            Strb.Append("Func: GetTextFiles ");
             Strb.AppendLine(ex.Message);
             File.AppendAllText("C:\\AAAMTAPI\\Log\\log.txt", Strb.ToString());
             Strb.Clear();

@@ -8,7 +8,7 @@ namespace GarneLor
 {
     public static class VoiceEmpDownloadApi
     {
-        public static void ConfigureVpoceEmpDownloadApi(this WebApplication app)
+        public static void ConfigureVoiceEmpDownloadApi(this WebApplication app)
         {
             app.MapGet("/VoiceEmpDownload", GetEmpVoiceDownload);
         }

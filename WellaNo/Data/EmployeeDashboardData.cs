@@ -18,7 +18,7 @@ namespace WellaNo.Data
         /// Property names here must match App_EmpDashboard's parameters, whatever the method is
         /// called.
         /// </summary>
-        public Task<IEnumerable<EmployeeDashboardModel>> GetEmployeeDhasboard(int prsnID, int month, int year, string currentDate)
+        public Task<IEnumerable<EmployeeDashboardModel>> GetEmployeeDashboard(int prsnID, int month, int year, string currentDate)
         {
             return _db.LoadData<EmployeeDashboardModel, dynamic>("App_EmpDashboard", new { prsnID, month, year, currentDate }, "ixmeTroConnectionString");
         }

@@ -4,9 +4,8 @@ namespace WellaNo.Data
     public interface IEmployeeDashboard
     {
         /// <summary>
-        /// Dashboard rows for one employee; the method name is spelled this way and callers must
-        /// match it.
+        /// Dashboard rows for one employee.
         /// </summary>
-        Task<IEnumerable<EmployeeDashboardModel>> GetEmployeeDhasboard(int PrsnID, int Month, int Year, string CurrentDate);
+        Task<IEnumerable<EmployeeDashboardModel>> GetEmployeeDashboard(int PrsnID, int Month, int Year, string CurrentDate);
     }
 }

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace WellaNo.Data
 {
-    public class InvoiceListData : IInvoiceLis
+    public class InvoiceListData : IInvoiceList
     {
         private readonly ISqlDataAccess _db;
         public InvoiceListData(ISqlDataAccess db)

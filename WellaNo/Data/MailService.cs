@@ -12,11 +12,11 @@ namespace WellaNo.Data
         /// Holds the whole application configuration, not only a mail section, so mail keys are
         /// read from it by name.
         /// </summary>
-        private readonly IConfiguration _mailSettings;
+        private readonly IConfiguration _configuration;
 
         public MailService(IConfiguration configuration)
         {
-            _mailSettings = configuration;
+            _configuration = configuration;
         }
 
         public bool SendMail(MailData mailData)
@@ -25,12 +25,12 @@ namespace WellaNo.Data
             {
                 var settings = new MailSettings
                 {
-                    Server = _mailSettings["MailSettings:Server"],
-                    Port = int.Parse(_mailSettings["MailSettings:Port"]),
-                    SenderName = _mailSettings["MailSettings:SenderName"],
-                    SenderEmail = _mailSettings["MailSettings:SenderEmail"],
-                    UserName = _mailSettings["MailSettings:UserName"],
-                    Password = _mailSettings["MailSettings:Password"]
+                    Server = _configuration["MailSettings:Server"],
+                    Port = int.Parse(_configuration["MailSettings:Port"]),
+                    SenderName = _configuration["MailSettings:SenderName"],
+                    SenderEmail = _configuration["MailSettings:SenderEmail"],
+                    UserName = _configuration["MailSettings:UserName"],
+                    Password = _configuration["MailSettings:Password"]
                 };
 
                 var message = new MimeMessage();

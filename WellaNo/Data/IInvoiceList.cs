@@ -1,7 +1,7 @@
 using WellaNo.Models;
 namespace WellaNo.Data
 {
-    public interface IInvoiceLis
+    public interface IInvoiceList
     {
         /// <summary>
         /// Lists invoices for one doctor in a month; zeroInvoices is passed as an int, not a bool.
