@@ -95,8 +95,6 @@ namespace WellaNo.DataAccess
 
         public async Task<IEnumerable<T>> LoadData<T, U>(string storedProcedure, U parameters, string connectionId = "ixmeTroConnectionString")
         {
-            // Keeps the caller's parameters so the failure log can include them.
-            U parametersfromUI = parameters;
             try
             {
                 using IDbConnection connection = new SqlConnection(_config.GetConnectionString(connectionId));
@@ -109,7 +107,7 @@ namespace WellaNo.DataAccess
                 builder.Append("Func: LoadData SQLDataAccess ");
                 // This appends the object's ToString(), so for an anonymous object the log shows
                 // its property names and values.
-                builder.Append(parametersfromUI);
+                builder.Append(parameters);
                 builder.AppendLine(ex.Message);
                 try
                 {

@@ -1,8 +1,5 @@
 namespace WellaNo.Models
 {
-    /// <summary>
-    /// The class is named ClientDataModel although the file is ClientData.cs.
-    /// </summary>
     public class ClientDataModel
     {
         public int PrsnID { get; set; }

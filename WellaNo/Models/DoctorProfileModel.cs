@@ -6,11 +6,11 @@ namespace WellaNo.Models
     public class DoctorProfileModel
     {
         public int PrsnID { get; set; }
+        public string FstName { get; set; }
+        public string MiddleName { get; set; }
         /// <summary>
         /// Property named LastName, while EmployeeModel and ForgotPasswordModel use LstName.
         /// </summary>
-        public string FstName { get; set; }
-        public string MiddleName { get; set; }
         public string LastName { get; set; }
         public string Speciality { get; set; }
         /// <summary>

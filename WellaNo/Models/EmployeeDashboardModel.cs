@@ -15,10 +15,7 @@ namespace WellaNo.Models
         public string TodaysTranscriptionDuration { get; set; }
         public string TodaysEditingDuration { get; set; }
         public string TodaysFormattingDuration { get; set; }
-        /// <summary>
-        /// TextFiles has an extra space before the closing brace, which has no effect.
-        /// </summary>
-        public int TextFiles { get; set;  }
+        public int TextFiles { get; set; }
         public int PendingTranscriptions { get; set; }
         public int TranscriptionDone { get; set; }
         public string ThisMonthFormattingDuration { get; set; }

@@ -1,6 +1,6 @@
 namespace WellaNo.Models
 {
-    // SMTP settings Mail Requirement
+    // SMTP settings
     public class MailSettings
     {
         /// <summary>

@@ -1,8 +1,5 @@
 namespace WellaNo.Models
 {
-    /// <summary>
-    /// The file is UpdateCheckDeposit.cs while the class is UpdateCheckDepositModel.
-    /// </summary>
     public class UpdateCheckDepositModel
     {
         public int ID { get; set; }
